@@ -76,6 +76,7 @@ namespace RepClient
         //-------------------------------------------------------------------------
         private void Run()
         {
+            byte[] buffer = new byte[256];
             while (true)
             {
                 bool open = false;
@@ -86,7 +87,7 @@ namespace RepClient
                         open = true;
                         SetState(REPTYPE_LINKSTATE.OPEN);
                         // Le serveur ne parle pas sur ce lien : la lecture ne rend 0 que quand il le ferme
-                        while (client.GetStream().Read(new byte[256], 0, 256) > 0) { }
+                        while (client.GetStream().Read(buffer, 0, buffer.Length) > 0) { }
                     }
                 }
                 catch (Exception) { }
