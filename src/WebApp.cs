@@ -12,6 +12,7 @@ namespace Polaris
         private string _NameApp;
         private System.ComponentModel.IContainer components = null;
         private Microsoft.Web.WebView2.WinForms.WebView2 webView21;
+        private RepClientEventHandler _LinkChange;
 
         //----------------------------------------------------------
         public WebApp()
@@ -34,15 +35,14 @@ namespace Polaris
             LoadApp();
 
             // Runs on every link state change for the life of the form: reopening the link reloads
-            // the app, any other state blanks the view. The handler is never detached, so it keeps
-            // this form reachable after it closes.
-            LienSGBDM.SGBDM.Replicateur.LinkStatusChange += new RepClientEventHandler((RepClient.RepStream Replicateur) =>
+            // the app, any other state blanks the view. The handler is detached when the form is disposed.
+            LienSGBDM.SGBDM.Replicateur.LinkStatusChange += _LinkChange = new RepClientEventHandler((RepClient.RepStream Replicateur) =>
                 {
                     if ((LienSGBDM.SGBDM.Replicateur.LinkState & RepClient.REPTYPE_LINKSTATE.OPEN) == RepClient.REPTYPE_LINKSTATE.OPEN)
                         LoadApp();
                     else
                         if (webView21.CoreWebView2 != null)
-                            webView21.CoreWebView2.Navigate("");
+                            webView21.CoreWebView2.Navigate("about:blank");
                 });
         }
 		//-----------------------------------------------------------------------
@@ -63,6 +63,8 @@ namespace Polaris
         //-----------------------------------------------------------------------
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+                LienSGBDM.SGBDM.Replicateur.LinkStatusChange -= _LinkChange;
             if (disposing && (components != null))
             {
                 components.Dispose();

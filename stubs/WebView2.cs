@@ -38,6 +38,7 @@ namespace Microsoft.Web.WebView2.WinForms
 
 namespace Microsoft.Web.WebView2.Core
 {
+    using System;
     using System.Windows.Forms;
 
     public class CoreWebView2
@@ -46,7 +47,7 @@ namespace Microsoft.Web.WebView2.Core
 
         public CoreWebView2(Control view) { _View = view; }
 
-        // Shows the new address; "" blanks the view.
-        public void Navigate(string uri) { _View.Text = uri; }
+        // Shows the new address; like the real control, refuses what is not an absolute URI.
+        public void Navigate(string uri) { _View.Text = new Uri(uri).AbsoluteUri; }
     }
 }

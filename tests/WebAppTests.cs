@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using RepClient;
@@ -79,8 +80,9 @@ namespace Polaris.Tests
                 Up(port);
                 ProgramTests.Until(() => view.Text == "http://127.0.0.1:8091/invbar");
                 Down();
-                ProgramTests.Until(() => view.Text == "");
+                ProgramTests.Until(() => view.Text == "about:blank");
             }
+            Assert.Null(typeof(RepStream).GetField("LinkStatusChange", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(LienSGBDM.SGBDM.Replicateur));
         }
     }
 }
