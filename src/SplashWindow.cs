@@ -50,7 +50,7 @@ namespace Polaris
         /// <returns></returns>
         public static string[] GetIntervenants()
         {
-            string[] ret =
+            return new string[]
             {
                 "DÉVELOPPEMENT :",
                 "Lucas FAURE", "Marc DELORME", "Hugo BERNIER", "Thomas RIVAL",
@@ -59,7 +59,6 @@ namespace Polaris
                 "QUALITÉ :",
                 "Sophie GARNIER", "Élodie PERRIN"
             };
-            return ret;
         }
 
         /// <summary>
