@@ -81,13 +81,13 @@ namespace Polaris
 
             StringBuilder str = new StringBuilder();
             int cpt = 0;
-            foreach (string a in GetIntervenants())
+            foreach (string intervenant in GetIntervenants())
             {
                 // Entries ending in ':' are section headings. Each starts a new paragraph followed
                 // by an indented line, and resets the counter so the first name after it gets no
                 // leading comma. This gives e.g. "QUALITÉ :\n            Sophie GARNIER, Élodie
-                // PERRIN". An empty entry would throw on a[a.Length - 1].
-                if (a[a.Length - 1] == ':')
+                // PERRIN". An empty entry would throw on intervenant[intervenant.Length - 1].
+                if (intervenant[intervenant.Length - 1] == ':')
                 {
                     str.Append("\n");
                     // Adds a blank line before a heading only if names were written since the
@@ -95,14 +95,14 @@ namespace Polaris
                     if (cpt != 0)
                         str.Append("\n");
                     cpt = 0;
-                    str.Append(a);
+                    str.Append(intervenant);
                     str.Append("\n            ");
                     continue;
                 }
                 if (cpt != 0)
                     str.Append(", ");
                 cpt++;
-                str.Append(a);
+                str.Append(intervenant);
 
             }
             // A single final period closes the whole list, not each section.
